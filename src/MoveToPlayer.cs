@@ -39,8 +39,9 @@ public class MoveToPlayer : MonoBehaviour
      */
     void RotateToPlayer()
     {
-        // Uses the player's world position, not the offset from this enemy, as its direction.
-        float angle = Mathf.Atan2(player.transform.position.x, player.transform.position.y) * -Mathf.Rad2Deg;
+        // The offset from this enemy to the player is the direction it turns to face.
+        Vector3 offset = player.transform.position - transform.position;
+        float angle = Mathf.Atan2(offset.x, offset.y) * -Mathf.Rad2Deg;
         Quaternion q = Quaternion.AngleAxis(angle, Vector3.forward);
         // A t above 1 is clamped to 1, so the rotation snaps at once.
         transform.rotation = Quaternion.Slerp(transform.rotation, q, 10f);
