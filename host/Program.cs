@@ -126,7 +126,7 @@ public static class Program
     {
         List<string> shown = new List<string>();
         List<string> texts = new List<string>();
-        List<string> lines = new List<string>();
+        List<string> hud = new List<string>();
         List<string> world = new List<string>();
         foreach (GameObject obj in Engine.Objects)
         {
@@ -147,11 +147,11 @@ public static class Program
             }
             if (obj.tag == "HP")
             {
-                lines.Add("health bar: " + Number(image.fillAmount));
+                hud.Add("health bar: " + Number(image.fillAmount));
             }
             if (icon != null && image.color.a == 1f)
             {
-                lines.Add("laser lit: " + icon.laserColor);
+                hud.Add("laser lit: " + icon.laserColor);
             }
             if (obj.tag == "Player" || obj.GetComponent<MoveToPlayer>() || obj.GetComponent<BulletFire>() || obj.GetComponent<ShootPlayerDamage>())
             {
@@ -160,9 +160,13 @@ public static class Program
             }
         }
         string music = Find("Music").GetComponent<AudioSource>().mute ? "muted" : "on";
-        lines.Insert(0, "scene " + Engine.sceneName + ", time x" + Time.timeScale + ", camera size " + Number(Camera.main.orthographicSize) + ", music " + music);
-        lines.Insert(1, "shown: " + string.Join(", ", shown));
-        lines.Insert(2, "text: " + string.Join(" | ", texts));
+        List<string> lines = new List<string>
+        {
+            "scene " + Engine.sceneName + ", time x" + Time.timeScale + ", camera size " + Number(Camera.main.orthographicSize) + ", music " + music,
+            "shown: " + string.Join(", ", shown),
+            "text: " + string.Join(" | ", texts)
+        };
+        lines.AddRange(hud);
         lines.AddRange(world);
         return string.Join(Environment.NewLine, lines) + Environment.NewLine;
     }

@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using CnControls;
 
@@ -70,7 +71,7 @@ namespace UnityEngine
             {
                 if (obj.activeInHierarchy)
                 {
-                    scripts.AddRange(obj.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
+                    scripts.AddRange(obj.components.OfType<MonoBehaviour>());
                 }
             }
             foreach (MonoBehaviour script in scripts)
@@ -190,7 +191,11 @@ namespace UnityEngine
             copy.SetActive(false);
             foreach (Object part in copies.Values)
             {
-                for (Type type = part.GetType(); part is Component && !(part is Transform) && type != typeof(Component); type = type.BaseType)
+                if (!(part is Component) || part is Transform)
+                {
+                    continue;
+                }
+                for (Type type = part.GetType(); type != typeof(Component); type = type.BaseType)
                 {
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
@@ -254,7 +259,7 @@ namespace UnityEngine
                     {
                         obj.transform.position = obj.transform.position + (Vector3)(body.velocity * Time.deltaTime);
                     }
-                    boxes.AddRange(obj.components.FindAll(c => c is BoxCollider2D).ConvertAll(c => (BoxCollider2D)c));
+                    boxes.AddRange(obj.components.OfType<BoxCollider2D>());
                 }
             }
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
