@@ -188,7 +188,8 @@ public static class Scenes
     {
         GameObject laser = Body(name, "Untagged", 0f, 0f, 0.2f, null);
         laser.AddComponent<Rigidbody2D>();
-        laser.AddComponent<AudioSource>();
+        // The explosion: a blank clip that lasts the 3 s that BulletFire waits for it.
+        laser.AddComponent<AudioSource>().clip = new AudioClip { name = "Explosion", length = 3f };
         laser.AddComponent<BulletFire>();
         laser.AddComponent<TImpact>();
         laser.SetActive(false);

@@ -52,7 +52,8 @@ public class BulletFire : MonoBehaviour
 
     IEnumerator WaitAndDestroy()
     {
-        explosionSound.Play();
+        // Played from its own object at this place, so the sound outlives the destroyed laser.
+        AudioSource.PlayClipAtPoint(explosionSound.clip, transform.position);
         yield return new WaitForSeconds(3);
         Debug.Log("Sound stopped playing");
     }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Player ship driven by CnControls axes; force is applied each frame, and the ship faces its input
-/// direction.
+/// Player ship driven by CnControls axes; force is applied each physics step, and the ship faces its
+/// input direction.
 /// </summary>
 public class Moving : MonoBehaviour
 {
@@ -22,14 +22,14 @@ public class Moving : MonoBehaviour
     void Start()
     {
         player = GetComponent<Rigidbody2D>();
-        // Force scale: full-stick input pushes with 6 units of force per frame.
+        // Force scale: full-stick input pushes with a force of 6 units.
         movingSpeed = 6f;
         rotationSpeed = 100f;
         lookDirection = Vector2.zero;
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step, so the push does not depend on frame rate
+    void FixedUpdate()
     {
         moveX = CnControls.CnInputManager.GetAxis("Horizontal");
         moveY = CnControls.CnInputManager.GetAxis("Vertical");
@@ -64,7 +64,6 @@ public class Moving : MonoBehaviour
     {
         moveForceToAdd = new Vector2(horizontal, vertical);
 
-        // AddForce in Update makes the push depend on frame rate.
         player.AddForce(moveForceToAdd * movingSpeedToSet);
     }
 }

@@ -1,8 +1,9 @@
 /*
  * Stand-in for the Unity engine's player loop: the handles the host uses to play Unity's part
  * (register and load a scene, run a frame, see the scene's objects), and the frame itself:
- * Awake, Start and Update, timers for Invoke, coroutines and delayed Destroy on scaled time,
- * plain 2D physics with box triggers, and scene replacement at the end of the frame.
+ * Awake, Start, FixedUpdate every 0.02 s and Update, timers for Invoke, coroutines and delayed
+ * Destroy on scaled time, plain 2D physics with box triggers, and scene replacement at the end of
+ * the frame.
  */
 using System;
 using System.Collections.Generic;
@@ -21,6 +22,7 @@ namespace UnityEngine
         static readonly HashSet<(Collider2D, Collider2D)> ignored = new HashSet<(Collider2D, Collider2D)>();
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static bool loading;
+        static float fixedTime;
 
         public static string sceneName { get; private set; }
 
@@ -66,30 +68,17 @@ namespace UnityEngine
         public static void Frame()
         {
             sceneStarting = false;
-            List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-            foreach (GameObject obj in objects)
+            List<MonoBehaviour> scripts = StartActive();
+            // As in Unity, FixedUpdate runs once for each 0.02 s of scaled time, before Update.
+            for (fixedTime += Time.deltaTime; fixedTime > 0.0199f; fixedTime -= 0.02f)
             {
-                if (obj.activeInHierarchy)
-                {
-                    scripts.AddRange(obj.components.OfType<MonoBehaviour>());
-                }
+                CallActive(scripts, "FixedUpdate");
             }
-            foreach (MonoBehaviour script in scripts)
-            {
-                if (!script.started && script.gameObject.activeInHierarchy)
-                {
-                    script.started = true;
-                    Call(script, "Start", null);
-                }
-            }
-            foreach (MonoBehaviour script in scripts)
-            {
-                if (script.gameObject.activeInHierarchy)
-                {
-                    Call(script, "Update", null);
-                }
-            }
+            CallActive(scripts, "Update");
             CnInputManager.EndFrame();
+            // Objects made in this frame start before the physics step, as Unity starts them
+            // before its next one.
+            StartActive();
             if (Time.deltaTime > 0f)
             {
                 Physics();
@@ -115,6 +104,39 @@ namespace UnityEngine
                 string name = nextScene;
                 nextScene = null;
                 LoadScene(name);
+            }
+        }
+
+        /** Runs Start on the active scripts that have not had it yet; returns all active scripts. */
+        static List<MonoBehaviour> StartActive()
+        {
+            List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+            foreach (GameObject obj in objects)
+            {
+                if (obj.activeInHierarchy)
+                {
+                    scripts.AddRange(obj.components.OfType<MonoBehaviour>());
+                }
+            }
+            foreach (MonoBehaviour script in scripts)
+            {
+                if (!script.started && script.gameObject.activeInHierarchy)
+                {
+                    script.started = true;
+                    Call(script, "Start", null);
+                }
+            }
+            return scripts;
+        }
+
+        static void CallActive(List<MonoBehaviour> scripts, string methodName)
+        {
+            foreach (MonoBehaviour script in scripts)
+            {
+                if (script.gameObject.activeInHierarchy)
+                {
+                    Call(script, methodName, null);
+                }
             }
         }
 

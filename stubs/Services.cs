@@ -46,17 +46,39 @@ namespace UnityEngine
         }
     }
 
-    /** Makes no sound here; only remembers that it was played and whether it is muted. */
+    /** Makes no sound here; remembers whether it is muted, and that it plays until its object goes. */
     public class AudioSource : Component
     {
         public bool mute;
+        public AudioClip clip;
+        bool played;
 
-        public bool isPlaying { get; private set; }
+        public bool isPlaying
+        {
+            get { return played && gameObject; }
+        }
 
         public void Play()
         {
-            isPlaying = true;
+            played = true;
         }
+
+        /** Plays the clip from a new object at the place, which goes when the clip ends. */
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            GameObject oneShot = new GameObject("One shot audio");
+            oneShot.transform.position = position;
+            AudioSource source = oneShot.AddComponent<AudioSource>();
+            source.clip = clip;
+            source.Play();
+            Object.Destroy(oneShot, clip.length);
+        }
+    }
+
+    /** A sound with no samples; the host gives its length, as an imported sound file would. */
+    public class AudioClip : Object
+    {
+        public float length;
     }
 
     public class Camera : Component

@@ -76,6 +76,14 @@ public class JobTests
         Program.Run("axis Horizontal 1");
         Assert.Contains("Ship at (1.", Program.Run("wait 0.6"));
         Assert.Contains("facing 270", Program.Run("axis Horizontal 0"));
+        // A second of full stick gives 6 units/s (force 6 on a mass of 1), whatever the frame rate.
+        Play.Level();
+        Program.Run("axis Horizontal 1");
+        Program.Run("wait 1");
+        Program.Run("axis Horizontal 0");
+        float before = Play.Find("Ship").transform.position.x;
+        Program.Run("wait 1");
+        Assert.Equal(before + 6f, Play.Find("Ship").transform.position.x, 0.2f);
     }
 
     [Fact]

@@ -67,11 +67,17 @@ public class RuleTests
         Program.Run("axis redBeam -1");
         GameObject shooter = Play.Spawn("Enemy", 0f, 3f);
         Program.Run("press FireButton");
-        AudioSource sound = Play.Find("RedLaser").GetComponent<AudioSource>();
         Program.Run("wait 0.3");
         Assert.False(shooter);
-        Assert.True(sound.isPlaying);
+        Assert.False(Play.Find("RedLaser"));
         Assert.Contains("Score: 0", Program.Show());
+        // The sound plays on after the laser is gone.
+        Program.Run("wait 2");
+        Assert.True(Play.Find("One shot audio").GetComponent<AudioSource>().isPlaying);
+        // A shooter right in front of the fire point, met by the laser in its first frame.
+        shooter = Play.Spawn("Enemy", 0f, 0.9f);
+        Program.Run("press FireButton");
+        Assert.False(shooter);
     }
 
     static T Field<T>(GameObject spawner, string name)
