@@ -36,6 +36,6 @@ public class ShootPlayer : MonoBehaviour
     void ShootPlayerPosition()
     {
         // The bullet moves only after its trigger meets an "EnemyShootingPoint".
-        GameObject newBullet = Instantiate(bullet, bulletSpawn.position, bulletSpawn.rotation) as GameObject;
+        Instantiate(bullet, bulletSpawn.position, bulletSpawn.rotation);
     }
 }
