@@ -16,9 +16,7 @@ public class ShowScores : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // scoreButton is already a Button; the lookup returns the same component.
-        Button btn = scoreButton.GetComponent<Button>();
-        btn.onClick.AddListener(ShowScoreList);
+        scoreButton.onClick.AddListener(ShowScoreList);
     }
 
     // Update is called once per frame

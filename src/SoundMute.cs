@@ -19,8 +19,7 @@ public class SoundMute : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Button btn = muteButton.GetComponent<Button>();
-        btn.onClick.AddListener(MuteSound);
+        muteButton.onClick.AddListener(MuteSound);
     }
 
     // Update is called once per frame
